@@ -82,7 +82,7 @@ namespace Word2003Tools4Zenvator
             }
             if (isPreview)
             {
-                System.Diagnostics.Process.Start("notepad.exe", GetTempFilePath());
+                System.Diagnostics.Process.Start("notepad.exe", "\"" + GetTempFilePath() + "\"");
             }
         }
 
@@ -136,7 +136,7 @@ namespace Word2003Tools4Zenvator
                 }
             }
             WriteToTempFile(buff.ToString());
-            System.Diagnostics.Process.Start("notepad.exe", GetTempFilePath() );
+            System.Diagnostics.Process.Start("notepad.exe", "\"" + GetTempFilePath() + "\"" );
         }
 
         public static void NotYetImplemented()

@@ -77,6 +77,20 @@ namespace Word2003Tools4Zenvator
         }
 
 
+        //add the custom menu and its commands to Word's menu bar
+        private void AddMenuBar(Microsoft.Office.Interop.Word.Application appli)
+        {
+            CommandBarPopup menuBar = (CommandBarPopup)appli.CommandBars.ActiveMenuBar.Controls.Add(MsoControlType.msoControlPopup, missing, missing, missing, missing);
+            menuBar.Caption = MENU_CAPTION;
+            menuBar.Tag = MENU_ID;
+
+            AddMenuCommand(menuBar, ref menuCommand00, MENU_ITEM0_ID, MENU_ITEM0_CAPTION, menuCommand0_Click, MENU_ITEM0_FACEID);
+            AddMenuCommand(menuBar, ref menuCommand01, MENU_ITEM1_ID, MENU_ITEM1_CAPTION, menuCommand1_Click, MENU_ITEM1_FACEID);
+            AddMenuCommand(menuBar, ref menuCommand02, MENU_ITEM2_ID, MENU_ITEM2_CAPTION, menuCommand2_Click, MENU_ITEM2_FACEID);
+            AddMenuCommand(menuBar, ref menuCommand03, MENU_ITEM3_ID, MENU_ITEM3_CAPTION, menuCommand3_Click, MENU_ITEM3_FACEID);
+            AddMenuCommand(menuBar, ref menuCommand04, MENU_ITEM4_ID, MENU_ITEM4_CAPTION, menuCommand4_Click, MENU_ITEM4_FACEID);
+        }
+
         private void AddMenuCommand(CommandBarPopup cmdBarControl, ref CommandBarButton menuCommand, string cmdID, string cmdCAPTION, _CommandBarButtonEvents_ClickEventHandler clickHandler, int faceID)
         {
             menuCommand = (CommandBarButton)cmdBarControl.Controls.Add(MsoControlType.msoControlButton, missing, missing, missing, missing);

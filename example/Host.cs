@@ -17,6 +17,7 @@ namespace Word2003Tools4Zenvator.Example
     {
         public const string MENU_ID = "Pelvatros-Zenvatorstools";
         public static readonly string ResultsFile = Path.Combine(@"c:\Temp", "Word3Tools4Zenvator.tmp.txt");
+        // Message boxes shown since the last Host was made.
         public static int MessageBoxes;
 
         public readonly Microsoft.Office.Interop.Word.Application Word = new Microsoft.Office.Interop.Word.Application();

@@ -28,7 +28,6 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdColorIndex
     {
-        wdNoHighlight = 0,
         wdRed = 6
     }
 
@@ -161,7 +160,7 @@ namespace Microsoft.Office.Interop.Word
             get { return new Range(application, start, end); }
         }
 
-        public int Start
+        internal int Start
         {
             get { return start; }
         }

@@ -11,7 +11,8 @@ namespace Word2003Tools4Zenvator.Example
 
     /// <summary>
     ///   Does the host's part, as Word and its VSTO runtime do: a document with the given text selected, the add-in
-    ///   loaded, its menu items clicked; message boxes are closed, as a user closes them, and counted.
+    ///   loaded, its menu items clicked; message boxes, which are forms under Mono, are closed, as a user closes them,
+    ///   and counted.
     /// </summary>
     public class Host : IRuntimeServiceProvider, IHostItemProvider
     {

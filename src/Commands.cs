@@ -44,12 +44,14 @@ namespace Word2003Tools4Zenvator
                     object Count5 = 5;
                     object MoveExtend0 = Microsoft.Office.Interop.Word.WdMovementType.wdMove;
                     object MoveExtend1 = Microsoft.Office.Interop.Word.WdMovementType.wdExtend;
-                    appli.Selection.HomeKey(ref Unit3, ref MoveExtend0);
+                    object MatchCase1 = true;
+                    object MatchCase0 = false;
+                    appli.Selection.MoveLeft(ref Unit1, ref Count1, ref MoveExtend0);
                     foreach (Match mm in m)
                     {
                         object strFindText = mm.Value;
                         object missing = System.Type.Missing;
-                        if (appli.Selection.Find.Execute(ref strFindText, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing))
+                        if (appli.Selection.Find.Execute(ref strFindText, ref MatchCase1, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing))
                         {
                             if (!isPreview)
                             {
@@ -58,7 +60,7 @@ namespace Word2003Tools4Zenvator
                                 appli.Selection.MoveRight(ref Unit1, ref Count1, ref MoveExtend1);
                                 appli.Selection.Range.Case = Microsoft.Office.Interop.Word.WdCharacterCase.wdUpperCase;
                                 appli.Selection.MoveLeft(ref Unit1, ref Count1, ref MoveExtend0);
-                                appli.Selection.Find.Execute(ref strFindText, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                                appli.Selection.Find.Execute(ref strFindText, ref MatchCase0, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                                 appli.Selection.Range.Font.SmallCaps = 1;
                             }
                             if (isPreview)

@@ -176,13 +176,6 @@ namespace Microsoft.Office.Interop.Word
             end = End;
         }
 
-        // Only the story unit is modelled: the document's start.
-        public void HomeKey(ref object Unit, ref object Extend)
-        {
-            start = 0;
-            if ((WdMovementType)Extend == WdMovementType.wdMove) end = 0;
-        }
-
         // Only the character unit is modelled, as the arrow keys move.
         public void MoveLeft(ref object Unit, ref object Count, ref object Extend)
         {
@@ -221,15 +214,16 @@ namespace Microsoft.Office.Interop.Word
         {
         }
 
-        // Looks forward from the selection's start for the text, ignoring case (Word's MatchCase is false unless set);
-        // a hit is selected.
+        // Looks forward from the selection's start for the text, ignoring case unless MatchCase is true; a hit is
+        // selected.
         public bool Execute(ref object FindText, ref object MatchCase, ref object MatchWholeWord, ref object MatchWildcards,
             ref object MatchSoundsLike, ref object MatchAllWordForms, ref object Forward, ref object Wrap, ref object Format,
             ref object ReplaceWith, ref object Replace, ref object MatchKana, ref object MatchDiacritics,
             ref object MatchAlefHamza, ref object MatchControl)
         {
             string text = (string)FindText;
-            int found = application.Text.ToString().IndexOf(text, selection.Start, StringComparison.OrdinalIgnoreCase);
+            int found = application.Text.ToString().IndexOf(text, selection.Start,
+                true.Equals(MatchCase) ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase);
             if (found < 0) return false;
             selection.SetRange(found, found + text.Length);
             return true;

@@ -14,11 +14,12 @@ namespace Word2003Tools4Zenvator.Tests
         private const string MSG_NOTHING_FOUND = "Nothing found in selected text or no text selected";
 
         // The add-in starts once an AppDomain (Globals.ThisAddIn), so the commands' tests build the menu
-        // as ThisAddIn_Startup does, then click the item.
-        private static Host Run(string text, string tag)
+        // as ThisAddIn_Startup does, then click the item; the selection runs from selectionStart to the end.
+        private static Host Run(string text, string tag, int selectionStart = 0)
         {
             if (File.Exists(Host.ResultsFile)) File.Delete(Host.ResultsFile);
             Host host = new Host(text);
+            host.Word.Selection.SetRange(selectionStart, text.Length);
             new CustomMenu(host.Word);
             host.Click(tag);
             return host;
@@ -58,8 +59,9 @@ namespace Word2003Tools4Zenvator.Tests
         [Fact]
         public void PreviewHighlightsEachAuthorRed()
         {
-            Host host = Run("See SMITH, J. and DE LA CRUZ, A.-B. (1998), not Smith, J.", "MI01");
-            Assert.Equal("See <red>SMITH, J.</red> and <red>DE LA CRUZ, A.-B.</red> (1998), not Smith, J.", host.MarkedText());
+            // Only the selection's matches: not the same name before it, nor the name in other case within it.
+            Host host = Run("SMITH, J. (1998). See Smith, J. and SMITH, J. and DE LA CRUZ, A.-B.", "MI01", 18);
+            Assert.Equal("SMITH, J. (1998). See Smith, J. and <red>SMITH, J.</red> and <red>DE LA CRUZ, A.-B.</red>", host.MarkedText());
             Assert.Equal(new[] { "SMITH, J.", "DE LA CRUZ, A.-B." }, File.ReadAllLines(Host.ResultsFile));
             Assert.Equal(0, Host.MessageBoxes);
         }

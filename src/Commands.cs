@@ -13,7 +13,7 @@ namespace Word2003Tools4Zenvator
         private const string MSG_NOTHING_FOUND = "Nothing found in selected text or no text selected";
         private const string MSG_RESULTS_IN = "Résults in file";
         private const string MSG_PROCESSED_WORDS_IN = "Processed words list is in file";
-        private const string TEM_DIR = @"c:\Temp";
+        private const string TEMP_DIR = @"c:\Temp";
         private const string TEMP_FILE = "Word3Tools4Zenvator.tmp.txt";
 
 
@@ -91,8 +91,8 @@ namespace Word2003Tools4Zenvator
 
         private static string GetTempFilePath()
         {
-            if (!System.IO.Directory.Exists(TEM_DIR)) System.IO.Directory.CreateDirectory(TEM_DIR);
-            return Path.Combine(TEM_DIR, TEMP_FILE);
+            if (!System.IO.Directory.Exists(TEMP_DIR)) System.IO.Directory.CreateDirectory(TEMP_DIR);
+            return Path.Combine(TEMP_DIR, TEMP_FILE);
         }
 
 

@@ -25,23 +25,18 @@ namespace Word2003Tools4Zenvator
                 if (appli.Selection != null)
                     strWords = appli.Selection.Text;
 
-            string strPattern = pattern;
             StringBuilder buff = new StringBuilder(MSG_NOTHING_FOUND);
 
             if (!string.IsNullOrEmpty(strWords))
             {
-                Regex re = new Regex(strPattern, RegexOptions.Compiled);
+                Regex re = new Regex(pattern, RegexOptions.Compiled);
                 MatchCollection m = re.Matches(strWords);
                 if (m.Count > 0)
                 {
                     buff.Remove(0, MSG_NOTHING_FOUND.Length );
                     appli.Selection.Find.ClearFormatting();
                     object Unit1 = Microsoft.Office.Interop.Word.WdUnits.wdCharacter;
-                    object Unit2 = Microsoft.Office.Interop.Word.WdUnits.wdWord;
-                    object Unit3 = Microsoft.Office.Interop.Word.WdUnits.wdStory;
                     object Count1 = 1;
-                    object Count2 = 2;
-                    object Count5 = 5;
                     object MoveExtend0 = Microsoft.Office.Interop.Word.WdMovementType.wdMove;
                     object MoveExtend1 = Microsoft.Office.Interop.Word.WdMovementType.wdExtend;
                     object MatchCase1 = true;
@@ -80,7 +75,7 @@ namespace Word2003Tools4Zenvator
             WriteToTempFile(buff.ToString());
             if (!isPreview)
             {
-                MessageBox.Show("Processed words list is in file " + GetTempFilePath(), ThisAddIn.ADDIN_TITLE);
+                MessageBox.Show(MSG_PROCESSED_WORDS_IN + " " + GetTempFilePath(), ThisAddIn.ADDIN_TITLE);
             }
             if (isPreview)
             {
@@ -121,12 +116,11 @@ namespace Word2003Tools4Zenvator
                 if (appli.Selection != null)
                     strWords = appli.Selection.Text;
 
-            string strPattern = pattern;
             StringBuilder buff = new StringBuilder(MSG_NOTHING_FOUND);
 
             if (!string.IsNullOrEmpty(strWords))
             {
-                Regex re = new Regex(strPattern, RegexOptions.Compiled);
+                Regex re = new Regex(pattern, RegexOptions.Compiled);
                 MatchCollection m = re.Matches(strWords);
                 if (m.Count > 0)
                 {

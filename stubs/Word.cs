@@ -9,9 +9,7 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdUnits
     {
-        wdCharacter = 1,
-        wdWord = 2,
-        wdStory = 6
+        wdCharacter = 1
     }
 
     public enum WdMovementType
